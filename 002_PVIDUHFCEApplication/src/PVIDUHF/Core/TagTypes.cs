@@ -1,0 +1,4 @@
+namespace PVIDUHF.Core
+{
+    public enum TagTypes { Alien = 1 }
+}

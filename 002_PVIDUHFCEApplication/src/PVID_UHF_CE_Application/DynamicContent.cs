@@ -1,0 +1,6 @@
+namespace PVID_UHF_CE_Application
+{
+    public class DynamicContent
+    {
+    }
+}
