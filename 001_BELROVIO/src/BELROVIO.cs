@@ -45,6 +45,18 @@ namespace BELROVIO
         CTL_BUZZER = 'b'
     }
 
+    public enum HOPPING_CODE
+    {
+        KOREA_FHSS = '0',
+        KOREA_LBT = '1',
+        JAPAN_LBT = '2',
+        EURO_LBT = '3',
+        USA_FHSS = '4',
+        CHINA_FHSS = '6',
+        JAPAN_NO_LBT = '7',
+        KOREA_KCCh = '8'
+    }
+
     public enum MEMBANK_CODE
     {
         BANK_RESERVED = '0',

@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Runtime.InteropServices;
 
+[module: DefaultCharSet(CharSet.Unicode)]
+
 namespace BELROVIO
 {
 	/// <summary>
@@ -1099,14 +1101,14 @@ namespace BELROVIO
 		/// </summary>
 		/// <param name="bCode">true : Hopping ON, false : Hopping OFF</param>
 		/// <returns>성공 여부</returns>
-		public bool SET_HoppingONOFF(bool bCode) { return false; }
+		public bool SET_HoppingONOFF(bool bCode) { return (_AT_UHF_SET_HoppingONOFF(bCode)); }
 
 		/// <summary>
 		/// 리더의 주파수 Hopping 타입을 설정합니다.
 		/// </summary>
 		/// <param name="HoppingCode">Hopping 타입</param>
 		/// <returns>성공 여부</returns>
-		public bool AT_UHF_SET_Hopping(HOPPING_CODE HoppingCode) { return false; }
+		public bool AT_UHF_SET_Hopping(HOPPING_CODE HoppingCode) { return (_AT_UHF_SET_Hopping(HoppingCode)); }
 
 		/// <summary>
 		/// wav 파일 이름을 Play 시킨다.
