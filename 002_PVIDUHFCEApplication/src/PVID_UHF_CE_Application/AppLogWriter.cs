@@ -26,14 +26,13 @@ namespace PVID_UHF_CE_Application
             {
                 if (Debug.Equals("True"))
                 {
-                    string DirectoryName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-                    DirectoryName = DirectoryName.Remove(0, 6);
-                    if (!Directory.Exists(Path.Combine(DirectoryName, "\\Log\\").ToString()))
+                    string DirectoryName = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "Log");
+                    if (!Directory.Exists(DirectoryName))
                     {
-                        Directory.CreateDirectory(Path.Combine(DirectoryName, "\\Log\\"));
+                        Directory.CreateDirectory(DirectoryName);
                         MessageBox.Show("Log Directory Created.");
                     }
-                    string LogFileName = Path.Combine(DirectoryName, "\\Log\\Log_" + DateTime.Now.ToString("dd-MM-yyyy") + ".txt");
+                    string LogFileName = Path.Combine(DirectoryName, "Log_" + DateTime.Now.ToString("dd-MM-yyyy") + ".txt");
                     if (!File.Exists(LogFileName))
                     {
 

@@ -27,7 +27,7 @@ namespace SampleUHFAt900
         {
             try
             {
-                string DirectoryName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                string DirectoryName = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
                 string filename = Path.Combine(DirectoryName, "App.config");
                 if (!File.Exists(filename))
                 {
