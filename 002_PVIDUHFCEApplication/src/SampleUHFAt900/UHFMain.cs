@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Text;
 using System.Windows.Forms;
 using BELROVIO;
 using PVID_UHF_CE_Application;
@@ -29,7 +30,7 @@ namespace SampleUHFAt900
         // the banks in the order they are read, indexed as MemoryLocations (RM, UM, EPC)
         private static readonly MEMBANK_CODE[] Banks = { MEMBANK_CODE.BANK_RESERVED, MEMBANK_CODE.BANK_USER, MEMBANK_CODE.BANK_EPC };
         private CUHFHost uhf;
-        private string[] bankData;
+        private string[] bankText;
         private int bank = -1;      // the bank being read; -1 while no read runs
         private double[] V, I;
 
@@ -164,7 +165,7 @@ namespace SampleUHFAt900
             AppLogWriter.WriteLogEntry("Read started");
             lvTagDetails.Items.Clear();
             lblStatus.Text = "Reading...";
-            bankData = new string[Banks.Length];
+            bankText = new string[Banks.Length];
             bank = -1;
             ReadNextBank();
         }
@@ -192,11 +193,7 @@ namespace SampleUHFAt900
             {
                 foreach (ContentMetaData field in MobileConfiguration.tagDetailsCollection)
                 {
-                    string hex = bankData[(int)field.MLocation];
-                    string text = string.Empty;
-                    for (int i = 0; i + 1 < hex.Length; i += 2)
-                        text += (char)Convert.ToByte(hex.Substring(i, 2), 16);
-                    string value = text.Substring(field.StartIndex, field.Length);
+                    string value = bankText[(int)field.MLocation].Substring(field.StartIndex, field.Length);
 
                     if (field.TVar == TagVariables.iPoints || field.TVar == TagVariables.vPoints)
                     {
@@ -270,7 +267,11 @@ namespace SampleUHFAt900
         {
             if (bank < 0)
                 return;
-            bankData[bank] = MemoryData;
+            // one ASCII character for two hex digits
+            StringBuilder text = new StringBuilder();
+            for (int i = 0; i + 1 < MemoryData.Length; i += 2)
+                text.Append((char)Convert.ToByte(MemoryData.Substring(i, 2), 16));
+            bankText[bank] = text.ToString();
             ReadNextBank();
         }
 
