@@ -245,7 +245,7 @@ static int check(const sel_t *s, const req_t *r)
 	return OK;
 }
 
-/* one access on one tag; a read leaves its words' hex in out */
+/* one access on one tag (an inventory only reaches it); a read leaves its words' hex in out */
 static int access_tag(tag_t *t, const req_t *r, char *out)
 {
 	uint32_t acc = tag_password(t, 2);
@@ -317,7 +317,7 @@ static BOOL run(const sel_t *s, int multi, const req_t *r)
 		tag_epc(t, last_epc);
 		if (r->op != OP_INVENTORY && report_mode & ACCESS_EPC)
 			post(WM_UHF_GET_MEMORY_DATA, 4, last_epc);
-		rc = r->op == OP_INVENTORY ? OK : access_tag(t, r, out);
+		rc = access_tag(t, r, out);
 		if (r->op == OP_INVENTORY)
 			post(WM_UHF_GET_REPLY, 0, last_epc);
 		else if (r->op == OP_READ && rc == OK)
@@ -340,7 +340,7 @@ static int run_done(const sel_t *s, const req_t *r, wch *result)
 		if (!selected(t, s))
 			continue;
 		tag_epc(t, last_epc);
-		rc = r->op == OP_INVENTORY ? OK : access_tag(t, r, out);
+		rc = access_tag(t, r, out);
 		if (rc == OK && result)
 			put(result, r->op == OP_READ ? out : last_epc);
 		if (rc != OK)
@@ -473,7 +473,7 @@ static req_t kill_req(const char *pwd)
 	return r;
 }
 
-static const req_t inventory = { OP_INVENTORY };
+static const req_t inventory = { OP_INVENTORY, .pwd = -1 };
 
 #define MULTI(code) ((code) == 'f' || (code) == 'y')
 
