@@ -189,6 +189,7 @@ namespace SampleUHFAt900
         private void ShowTag()
         {
             bank = -1;
+            double[] readV = null, readI = null;
             try
             {
                 foreach (ContentMetaData field in MobileConfiguration.tagDetailsCollection)
@@ -204,7 +205,7 @@ namespace SampleUHFAt900
                             points[i] = double.Parse(value.Substring(i * field.ValueLength, field.ValueLength), CultureInfo.InvariantCulture);
                             shown[i] = points[i].ToString(field.FormatString);
                         }
-                        if (field.TVar == TagVariables.iPoints) I = points; else V = points;
+                        if (field.TVar == TagVariables.iPoints) readI = points; else readV = points;
                         value = string.Join(" ", shown);
                     }
                     lvTagDetails.Items.Add(new ListViewItem(new string[] { field.TVar.ToString(), value }));
@@ -215,6 +216,9 @@ namespace SampleUHFAt900
                 EndRead("Tag not in the configured layout: " + ex.Message);
                 return;
             }
+            // the graphs take a tag's points only once the whole tag is read
+            V = readV;
+            I = readI;
             btnGraph.Enabled = btnGraphForm.Enabled = V != null && I != null;
             lblStatus.Text = "Tag read";
             AppLogWriter.WriteLog("Read: " + lvTagDetails.Items.Count + " fields");
