@@ -330,7 +330,7 @@ namespace BELROVIO
 
 			//inventory 의 target을 flag a 맟으면 inventory가 자주 중단됨. 
 			//		이로인해. 처음 접속시 flag b로 강제설정 바꿈. pc에서도 마찬가지로 바꿔줘야 함.
-			bRet = _AT_UHF_SET_InventoryTarget(50);
+			bRet = _AT_UHF_SET_InventoryTarget(50) && bRet;
 
 			return bRet;
 		}
@@ -831,10 +831,10 @@ namespace BELROVIO
 			ctrl = new CONTROL_VALUE();
 			ArrayList strIndex = new ArrayList();
 
-			foreach (char ch in strCtrlValue)
+			for (int n = 0; n < strCtrlValue.Length; n++)
 			{
-				if (Char.IsLetter(ch))
-					strIndex.Add(strCtrlValue.IndexOf(ch));
+				if (Char.IsLetter(strCtrlValue[n]))
+					strIndex.Add(n);
 			}
 
 			ArrayList szItemValue = new ArrayList();
@@ -872,7 +872,7 @@ namespace BELROVIO
 						}
 						catch
 						{
-							ctrl.CHNumber = 0;
+							ctrl.ChState = new CH_STATE();
 						}
 						break;
 					case "t":
