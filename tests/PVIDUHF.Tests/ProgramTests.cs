@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -131,6 +132,31 @@ namespace PVIDUHF.Tests
 			}
 			ContentMetaData points = MobileConfiguration.tagDetailsCollection.Single(row => row.TVar == TagVariables.vPoints);
 			Assert.Equal("10 5 0.00", points.Values + " " + points.ValueLength + " " + points.FormatString);
+		}
+
+		[Fact]
+		public void MobileConfiguration_reads_an_App_config_with_comments_in_its_sections()
+		{
+			// a program folder of its own, for MobileConfiguration reads App.config once, from the program's folder
+			string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			Directory.CreateDirectory(dir);
+			foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+				File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+			string config = Path.Combine(dir, "App.config");
+			File.WriteAllText(config, File.ReadAllText(config).Replace("<appSettings>", "<appSettings><!-- lengths in words -->")
+				.Replace("<TagMetaData>", "<TagMetaData><!-- a PV module's fields -->"));
+
+			AppDomain program = AppDomain.CreateDomain("program", null, new AppDomainSetup { ApplicationBase = dir });
+			program.DoCallBack(LoadConfiguration);
+			Assert.Equal("4 108 8 18", program.GetData("configuration"));
+			AppDomain.Unload(program);
+			Directory.Delete(dir, true);
+		}
+
+		private static void LoadConfiguration()
+		{
+			AppDomain.CurrentDomain.SetData("configuration", MobileConfiguration.specMetaData.RMLength + " " + MobileConfiguration.specMetaData.UMLength
+				+ " " + MobileConfiguration.specMetaData.EPCLength + " " + MobileConfiguration.tagDetailsCollection.Count);
 		}
 	}
 }

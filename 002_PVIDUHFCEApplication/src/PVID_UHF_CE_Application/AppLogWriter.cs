@@ -92,7 +92,7 @@ namespace PVID_UHF_CE_Application
 
                 string message = string.Format("{0}\t{1}.", DateTime.Now.ToShortTimeString(), LogMessage);
                 StreamWriter sw = File.AppendText(LogFilePath);
-                sw.WriteLine(string.Format(">>E:{0}<<", LogMessage));
+                sw.WriteLine(string.Format(">>E:{0}<<", message));
                 sw.Flush();
                 sw.Close();
 
@@ -117,7 +117,7 @@ namespace PVID_UHF_CE_Application
 
                 string message = string.Format("{0}\t{1}.", DateTime.Now.ToShortTimeString(), LogMessage);
                 StreamWriter sw = File.AppendText(LogFilePath);
-                sw.WriteLine(string.Format(">>M:{0}<<", LogMessage));
+                sw.WriteLine(string.Format(">>M:{0}<<", message));
                 sw.Flush();
                 sw.Close();
 

@@ -133,6 +133,14 @@ namespace PVID_UHF_CE_Application
             {
                 Brush GreenBrush = new SolidBrush(Color.Red);
 
+                // the labels of an earlier draw go, with their fonts, before this draw adds its own
+                for (int c = this.Controls.Count - 1; c >= 0; c--)
+                    if (this.Controls[c] is Label)
+                    {
+                        this.Controls[c].Font.Dispose();
+                        this.Controls[c].Dispose();
+                    }
+
                 // Initialize back buffer memory bit map
                 _backBuffer = new Bitmap(250, 165);
 
@@ -151,14 +159,14 @@ namespace PVID_UHF_CE_Application
 
                 Label l, la;
                 l = null; la = null;
-                for (double i = MinX; i <= XCount; i++)
+                for (double i = 0; i <= XCount; i++)
                 {
                     l = new Label();
-                    l.Text = (XIntervel * i).ToString();
+                    l.Text = (MinX + XIntervel * i).ToString();
                     if (l.Text.IndexOf('.') != -1)
-                        l.Text = (XIntervel * i).ToString("0.0");
+                        l.Text = (MinX + XIntervel * i).ToString("0.0");
                     else
-                        l.Text = (XIntervel * i).ToString();
+                        l.Text = (MinX + XIntervel * i).ToString();
 
                     Font f = new Font(FontFamily.GenericSansSerif, 7, FontStyle.Regular);
                     l.Font = f;
@@ -173,7 +181,7 @@ namespace PVID_UHF_CE_Application
 
 
 
-                for (double y = MinY; y <= YCount; y++)
+                for (double y = 0; y <= YCount; y++)
                 {
                     la = new Label();
                     la.Text = (MaxY - YIntervel * y).ToString();
@@ -207,13 +215,13 @@ namespace PVID_UHF_CE_Application
                 double VMAX = MaxX; // We will depend on x-axis
                 double IMAX = MaxY;
 
-                double XDROP = 205 / VMAX; // for  margin Y-label
-                double YDROP = 150 / IMAX;
+                double XDROP = 205 / (VMAX - MinX); // for  margin Y-label
+                double YDROP = 150 / (IMAX - MinY);
 
                 for (int i = 0; i < I.Length; i++)
                 {
-                    x1 = Convert.ToInt32(Math.Round(V[i] * XDROP, 0).ToString("0"));
-                    y1 = 150 - Convert.ToInt32(Math.Round(I[i] * YDROP, 0).ToString());
+                    x1 = Convert.ToInt32(Math.Round((V[i] - MinX) * XDROP, 0).ToString("0"));
+                    y1 = 150 - Convert.ToInt32(Math.Round((I[i] - MinY) * YDROP, 0).ToString());
                     if (y1 == 150)
                         y1 = 145;
 
@@ -241,6 +249,7 @@ namespace PVID_UHF_CE_Application
                 backGraphics.Dispose();
                 _backBuffer.Dispose();
                 p.Dispose();
+                GreenBrush.Dispose();
                 this.Invalidate();
 
             }

@@ -80,12 +80,13 @@ namespace PVID_UHF_CE_Application
             this.Name = "GraphForm";
             this.Text = "GraphForm";
             WindowState = FormWindowState.Maximized;
-            Load += new EventHandler(GraphForm_Load);
+            Shown += new EventHandler(GraphForm_Load);
             this.ResumeLayout(false);
         }
 
         void GraphForm_Load(object sender, EventArgs e)
         {
+            this.Refresh();
             button1_Click(sender, e);
             this.Invalidate();
         }
@@ -144,6 +145,7 @@ namespace PVID_UHF_CE_Application
                 backGraphics.Dispose();
                 _backBuffer.Dispose();
                 p.Dispose();
+                GreenBrush.Dispose();
                 this.Invalidate();
 
             }

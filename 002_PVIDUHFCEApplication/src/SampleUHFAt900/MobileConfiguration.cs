@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using System.IO;
 using System.Collections.Specialized;
@@ -42,7 +43,7 @@ namespace SampleUHFAt900
                 Settings = new NameValueCollection();
                 foreach (XmlNode node in nodes)
                 {
-                    foreach (XmlNode cnode in node.ChildNodes)
+                    foreach (XmlNode cnode in node.SelectNodes("*"))
                     {
                         Settings.Add(cnode.Attributes["key"].Value, cnode.Attributes["value"].Value);
                     }
@@ -53,12 +54,12 @@ namespace SampleUHFAt900
                 specMetaData.UMLength = Convert.ToInt32(Settings["UMLength"]);
 
                 XmlNodeList GraphSettingNodes = doc.GetElementsByTagName("GraphSettings");
-                MinX = Convert.ToDouble(GraphSettingNodes[0].Attributes["MinX"].Value);
-                MinY = Convert.ToDouble(GraphSettingNodes[0].Attributes["MinY"].Value);
-                MaxX = Convert.ToDouble(GraphSettingNodes[0].Attributes["MaxX"].Value);
-                MaxY = Convert.ToDouble(GraphSettingNodes[0].Attributes["MaxY"].Value);
-                XIntervel = Convert.ToDouble(GraphSettingNodes[0].Attributes["XInterval"].Value);
-                YIntervel = Convert.ToDouble(GraphSettingNodes[0].Attributes["YInterval"].Value);
+                MinX = Convert.ToDouble(GraphSettingNodes[0].Attributes["MinX"].Value, CultureInfo.InvariantCulture);
+                MinY = Convert.ToDouble(GraphSettingNodes[0].Attributes["MinY"].Value, CultureInfo.InvariantCulture);
+                MaxX = Convert.ToDouble(GraphSettingNodes[0].Attributes["MaxX"].Value, CultureInfo.InvariantCulture);
+                MaxY = Convert.ToDouble(GraphSettingNodes[0].Attributes["MaxY"].Value, CultureInfo.InvariantCulture);
+                XIntervel = Convert.ToDouble(GraphSettingNodes[0].Attributes["XInterval"].Value, CultureInfo.InvariantCulture);
+                YIntervel = Convert.ToDouble(GraphSettingNodes[0].Attributes["YInterval"].Value, CultureInfo.InvariantCulture);
 
 
                 XmlNodeList TagMetaDataNodes = doc.GetElementsByTagName("TagMetaData");
@@ -72,7 +73,7 @@ namespace SampleUHFAt900
                 {
                     XmlNode node = (XmlNode)obj;
 
-                    foreach (XmlNode cnode in node.ChildNodes)
+                    foreach (XmlNode cnode in node.SelectNodes("*"))
                     {
                         len = Convert.ToInt32(cnode.Attributes["Length"].Value);
                         start = Convert.ToInt32(cnode.Attributes["StartIndex"].Value);

@@ -230,6 +230,7 @@ namespace SampleUHFAt900
         {
             bank = -1;
             lvTagDetails.Items.Clear();
+            btnGraph.Enabled = btnGraphForm.Enabled = false;
             lblStatus.Text = reason;
             AppLogWriter.WriteErrorLog(reason);
             CUHFHost.PlayFail();
