@@ -330,7 +330,7 @@ namespace BELROVIO
 
 			//inventory 의 target을 flag a 맟으면 inventory가 자주 중단됨. 
 			//		이로인해. 처음 접속시 flag b로 강제설정 바꿈. pc에서도 마찬가지로 바꿔줘야 함.
-			bRet = _AT_UHF_SET_InventoryTarget(50) && bRet;
+			bRet = _AT_UHF_SET_InventoryTarget((byte)InventoryFlagMode.FLAG_AB) && bRet;
 
 			return bRet;
 		}
@@ -740,10 +740,10 @@ namespace BELROVIO
 
 				if (strData.IndexOf('\0') > 0)
 				{
-					if (((IntPtr)m.WParam).ToInt32()==5)
+					if (m.WParam.ToInt32()==5)
 					actForm.GetReply(strData.Substring(0, strData.IndexOf('\0')));
 					
-					if (((IntPtr)m.WParam).ToInt32() == 0)
+					if (m.WParam.ToInt32() == 0)
 					actForm.GetMemoryData(strData.Substring(0, strData.IndexOf('\0')));
 				}
 			}
@@ -825,7 +825,7 @@ namespace BELROVIO
 		public CONTROL_VALUE GET_ControlValue()
 		{
 			string szCtrlValue = new string('\0', 4096);
-			_AT_UHF_GET_ControlValue((byte)'a', szCtrlValue);
+			_AT_UHF_GET_ControlValue((byte)CONTROL_CODE.CTL_ALL, szCtrlValue);
 			string strCtrlValue = szCtrlValue.Substring(0, szCtrlValue.IndexOf('\0'));
 			CONTROL_VALUE ctrl;
 			ctrl = new CONTROL_VALUE();
@@ -1194,8 +1194,7 @@ namespace BELROVIO
 		public AccessResult BankSelectRead_Done(String Result, MEMBANK_CODE MemBank,
 			uint start, uint length)
 		{
-            AccessResult rst = BankSelectRead_Done(Result, MemBank, start, length, null);
-            return rst;
+			return BankSelectRead_Done(Result, MemBank, start, length, null);
 		}
 
 		/// <summary>
@@ -1210,10 +1209,7 @@ namespace BELROVIO
 		public AccessResult BankSelectRead_Done(String Result, MEMBANK_CODE MemBank,
 			uint start, uint length, String AccessPWD)
 		{
-            AccessResult rst;
-            rst = _AT_UHF_BankSelectRead_TagSelect_Done(Result, (byte)MemBank, start, length, null, AccessPWD);
-
-            return rst;
+			return _AT_UHF_BankSelectRead_TagSelect_Done(Result, (byte)MemBank, start, length, null, AccessPWD);
 		}
 
 		/// <summary>
@@ -1228,8 +1224,7 @@ namespace BELROVIO
 		public AccessResult BankSelectRead_TagSelect_Done(String Result, MEMBANK_CODE MemBank,
 			uint start, uint length, String EPC)
 		{
-            AccessResult rst = BankSelectRead_TagSelect_Done(Result, MemBank, start, length, EPC, null);
-            return rst;
+			return BankSelectRead_TagSelect_Done(Result, MemBank, start, length, EPC, null);
 		}
 
 		/// <summary>
@@ -1264,9 +1259,7 @@ namespace BELROVIO
 		public AccessResult BankSelectRead_BankSelect_Done(String Result, MEMBANK_CODE MemBank,
 			uint start, uint length, MEMBANK_CODE MemBank_s, uint Offset_s, String Pattern_s)
 		{
-            AccessResult rst = BankSelectRead_BankSelect_Done(Result, MemBank, start, length, MemBank_s, Offset_s, Pattern_s, null);
-
-            return rst;
+			return BankSelectRead_BankSelect_Done(Result, MemBank, start, length, MemBank_s, Offset_s, Pattern_s, null);
 		}
 
 		/// <summary>
@@ -1655,16 +1648,16 @@ namespace BELROVIO
 				switch (m.Msg)
 				{
 					case WM_UHF_GET_MEMORY_DATA:
-						if (((IntPtr)m.WParam).ToInt32() == 4)
+						if (m.WParam.ToInt32() == 4)
 						{
 							_uhf.ReadEPC(m);
 							break;
 						} else
-                            if (((IntPtr)m.WParam).ToInt32() == 0)
+                            if (m.WParam.ToInt32() == 0)
 						{
 							_uhf.ReadMemoryData(m);
 						} else
-                            if (((IntPtr)m.WParam).ToInt32() == 5)
+                            if (m.WParam.ToInt32() == 5)
 						{
 							_uhf.ReadMemoryData(m);
 						} 
