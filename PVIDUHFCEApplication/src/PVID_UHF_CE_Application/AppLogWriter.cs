@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
 using System.IO;
 using System.Windows.Forms;
 using System.Reflection;
@@ -65,8 +64,6 @@ namespace PVID_UHF_CE_Application
                 return;
             try
             {
-                UnicodeEncoding EU6 = new UnicodeEncoding();
-
                 StreamWriter sw = File.AppendText(LogFilePath);
                 sw.WriteLine(string.Format(">>I:{0}<<", LogMessage));
                 sw.Flush();
@@ -88,8 +85,6 @@ namespace PVID_UHF_CE_Application
                 return;
             try
             {
-                UnicodeEncoding EU6 = new UnicodeEncoding();
-
                 string message = string.Format("{0}\t{1}.", DateTime.Now.ToShortTimeString(), LogMessage);
                 StreamWriter sw = File.AppendText(LogFilePath);
                 sw.WriteLine(string.Format(">>E:{0}<<", message));
@@ -113,8 +108,6 @@ namespace PVID_UHF_CE_Application
                 return;
             try
             {
-                UnicodeEncoding EU6 = new UnicodeEncoding();
-
                 string message = string.Format("{0}\t{1}.", DateTime.Now.ToShortTimeString(), LogMessage);
                 StreamWriter sw = File.AppendText(LogFilePath);
                 sw.WriteLine(string.Format(">>M:{0}<<", message));

@@ -69,10 +69,8 @@ namespace SampleUHFAt900
                 MemoryLocations mLoc = MemoryLocations.None;
                 val = 0; valLen = 0;
                 fmt = string.Empty;
-                foreach (object obj in TagMetaDataNodes)
+                foreach (XmlNode node in TagMetaDataNodes)
                 {
-                    XmlNode node = (XmlNode)obj;
-
                     foreach (XmlNode cnode in node.SelectNodes("*"))
                     {
                         len = Convert.ToInt32(cnode.Attributes["Length"].Value);
@@ -81,7 +79,7 @@ namespace SampleUHFAt900
                         {
                             val = Convert.ToInt32(cnode.Attributes["Values"].Value);
                             valLen = Convert.ToInt32(cnode.Attributes["ValueLength"].Value);
-                            fmt = Convert.ToString(cnode.Attributes["FormatString"].Value);
+                            fmt = cnode.Attributes["FormatString"].Value;
                         }
 
                         string memLoc = cnode.Attributes["MemoryLocation"].Value;
