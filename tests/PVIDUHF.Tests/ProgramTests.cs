@@ -105,7 +105,7 @@ namespace PVIDUHF.Tests
 			DynamicGraphForm dynamic = Application.OpenForms.OfType<DynamicGraphForm>().Single();
 			Assert.Equal(Voltage, dynamic.V);
 			Assert.Equal(Current, dynamic.I);
-			Assert.Equal(new[] { 0.0, 0, 25, 8, 5, 1 }, new[] { dynamic.MinX, dynamic.MinY, dynamic.MaxX, dynamic.MaxY, dynamic.XIntervel, dynamic.YIntervel });
+			Assert.Equal(new[] { 0.0, 0, 25, 8, 5, 1 }, new[] { dynamic.MinX, dynamic.MinY, dynamic.MaxX, dynamic.MaxY, dynamic.XInterval, dynamic.YInterval });
 			Control<Button>("btnGraphForm").PerformClick();
 			GraphForm graph = Application.OpenForms.OfType<GraphForm>().Single();
 			Assert.Equal(Voltage, graph.V);
@@ -116,7 +116,7 @@ namespace PVIDUHF.Tests
 		public void MobileConfiguration_reads_the_shipped_App_config()
 		{
 			Assert.Equal(new[] { 4, 108, 8 }, new[] { MobileConfiguration.specMetaData.RMLength, MobileConfiguration.specMetaData.UMLength, MobileConfiguration.specMetaData.EPCLength });
-			Assert.Equal(new[] { 0.0, 0, 25, 8, 5, 1 }, new[] { MobileConfiguration.MinX, MobileConfiguration.MinY, MobileConfiguration.MaxX, MobileConfiguration.MaxY, MobileConfiguration.XIntervel, MobileConfiguration.YIntervel });
+			Assert.Equal(new[] { 0.0, 0, 25, 8, 5, 1 }, new[] { MobileConfiguration.MinX, MobileConfiguration.MinY, MobileConfiguration.MaxX, MobileConfiguration.MaxY, MobileConfiguration.XInterval, MobileConfiguration.YInterval });
 
 			XmlDocument doc = new XmlDocument();
 			doc.Load(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App.config"));

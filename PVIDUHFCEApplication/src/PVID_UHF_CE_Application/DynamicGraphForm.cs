@@ -29,8 +29,8 @@ namespace PVID_UHF_CE_Application
         public double MinY;
         public double MaxX;
         public double MaxY;
-        public double XIntervel;
-        public double YIntervel;
+        public double XInterval;
+        public double YInterval;
         string[] XLabels;
         string[] YLabels;
 
@@ -131,7 +131,7 @@ namespace PVID_UHF_CE_Application
         {
             try
             {
-                Brush GreenBrush = new SolidBrush(Color.Red);
+                Brush RedBrush = new SolidBrush(Color.Red);
 
                 // the labels of an earlier draw go, with their fonts, before this draw adds its own
                 for (int c = this.Controls.Count - 1; c >= 0; c--)
@@ -151,8 +151,8 @@ namespace PVID_UHF_CE_Application
                 Graphics g = this.CreateGraphics();
                 Pen p = new Pen(System.Drawing.Color.Black);
 
-                double XCount = (MaxX - MinX) / XIntervel;
-                double YCount = (MaxY - MinY) / YIntervel;
+                double XCount = (MaxX - MinX) / XInterval;
+                double YCount = (MaxY - MinY) / YInterval;
 
                 double XPts = 205 / XCount; //250-45
                 double YPts = 150 / YCount;
@@ -162,11 +162,11 @@ namespace PVID_UHF_CE_Application
                 for (double i = 0; i <= XCount; i++)
                 {
                     l = new Label();
-                    l.Text = (MinX + XIntervel * i).ToString();
+                    l.Text = (MinX + XInterval * i).ToString();
                     if (l.Text.IndexOf('.') != -1)
-                        l.Text = (MinX + XIntervel * i).ToString("0.0");
+                        l.Text = (MinX + XInterval * i).ToString("0.0");
                     else
-                        l.Text = (MinX + XIntervel * i).ToString();
+                        l.Text = (MinX + XInterval * i).ToString();
 
                     Font f = new Font(FontFamily.GenericSansSerif, 7, FontStyle.Regular);
                     l.Font = f;
@@ -184,11 +184,11 @@ namespace PVID_UHF_CE_Application
                 for (double y = 0; y <= YCount; y++)
                 {
                     la = new Label();
-                    la.Text = (MaxY - YIntervel * y).ToString();
+                    la.Text = (MaxY - YInterval * y).ToString();
                     if (la.Text.IndexOf('.') != -1)
-                        la.Text = (MaxY - YIntervel * y).ToString("0.0");
+                        la.Text = (MaxY - YInterval * y).ToString("0.0");
                     else
-                        la.Text = (MaxY - YIntervel * y).ToString("0");
+                        la.Text = (MaxY - YInterval * y).ToString("0");
 
 
                     Font f = new Font(FontFamily.GenericSansSerif, 7, FontStyle.Regular);
@@ -225,7 +225,7 @@ namespace PVID_UHF_CE_Application
                     if (y1 == 150)
                         y1 = 145;
 
-                    backGraphics.FillEllipse(GreenBrush, x1 - 2, y1 - 2, 5, 5);
+                    backGraphics.FillEllipse(RedBrush, x1 - 2, y1 - 2, 5, 5);
                     if (vs != 0 || vs1 != 0)
                     {
                         vs2 = vs;
@@ -249,7 +249,7 @@ namespace PVID_UHF_CE_Application
                 backGraphics.Dispose();
                 _backBuffer.Dispose();
                 p.Dispose();
-                GreenBrush.Dispose();
+                RedBrush.Dispose();
                 this.Invalidate();
 
             }

@@ -80,11 +80,11 @@ namespace PVID_UHF_CE_Application
             this.Name = "GraphForm";
             this.Text = "GraphForm";
             WindowState = FormWindowState.Maximized;
-            Shown += new EventHandler(GraphForm_Load);
+            Shown += new EventHandler(GraphForm_Shown);
             this.ResumeLayout(false);
         }
 
-        void GraphForm_Load(object sender, EventArgs e)
+        void GraphForm_Shown(object sender, EventArgs e)
         {
             this.Refresh();
             button1_Click(sender, e);
@@ -98,7 +98,7 @@ namespace PVID_UHF_CE_Application
         {
             try
             {
-                Brush GreenBrush = new SolidBrush(Color.Red);
+                Brush RedBrush = new SolidBrush(Color.Red);
 
                 // Initialize back buffer memory bit map
                 _backBuffer = new Bitmap(250, 165);
@@ -121,7 +121,7 @@ namespace PVID_UHF_CE_Application
                     if (y1 == 150)
                         y1 = 145;
 
-                    backGraphics.FillEllipse(GreenBrush, x1 - 2, y1 - 2, 5, 5);
+                    backGraphics.FillEllipse(RedBrush, x1 - 2, y1 - 2, 5, 5);
                     if (vs != 0 || vs1 != 0)
                     {
                         vs2 = vs;
@@ -145,7 +145,7 @@ namespace PVID_UHF_CE_Application
                 backGraphics.Dispose();
                 _backBuffer.Dispose();
                 p.Dispose();
-                GreenBrush.Dispose();
+                RedBrush.Dispose();
                 this.Invalidate();
 
             }

@@ -21,8 +21,8 @@ namespace SampleUHFAt900
         public static double MinY;
         public static double MaxX;
         public static double MaxY;
-        public static double XIntervel;
-        public static double YIntervel;
+        public static double XInterval;
+        public static double YInterval;
 
         static MobileConfiguration()
         {
@@ -58,8 +58,8 @@ namespace SampleUHFAt900
                 MinY = Convert.ToDouble(GraphSettingNodes[0].Attributes["MinY"].Value, CultureInfo.InvariantCulture);
                 MaxX = Convert.ToDouble(GraphSettingNodes[0].Attributes["MaxX"].Value, CultureInfo.InvariantCulture);
                 MaxY = Convert.ToDouble(GraphSettingNodes[0].Attributes["MaxY"].Value, CultureInfo.InvariantCulture);
-                XIntervel = Convert.ToDouble(GraphSettingNodes[0].Attributes["XInterval"].Value, CultureInfo.InvariantCulture);
-                YIntervel = Convert.ToDouble(GraphSettingNodes[0].Attributes["YInterval"].Value, CultureInfo.InvariantCulture);
+                XInterval = Convert.ToDouble(GraphSettingNodes[0].Attributes["XInterval"].Value, CultureInfo.InvariantCulture);
+                YInterval = Convert.ToDouble(GraphSettingNodes[0].Attributes["YInterval"].Value, CultureInfo.InvariantCulture);
 
 
                 XmlNodeList TagMetaDataNodes = doc.GetElementsByTagName("TagMetaData");

@@ -245,8 +245,8 @@ namespace SampleUHFAt900
             graph.MinY = MobileConfiguration.MinY;
             graph.MaxX = MobileConfiguration.MaxX;
             graph.MaxY = MobileConfiguration.MaxY;
-            graph.XIntervel = MobileConfiguration.XIntervel;
-            graph.YIntervel = MobileConfiguration.YIntervel;
+            graph.XInterval = MobileConfiguration.XInterval;
+            graph.YInterval = MobileConfiguration.YInterval;
             graph.Show();
         }
 

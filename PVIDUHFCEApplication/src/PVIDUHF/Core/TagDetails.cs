@@ -11,7 +11,7 @@ namespace PVIDUHF.Core
         private string _SCCountry;
 
 
-        private string _ICEName;
+        private string _IECName;
 
 
         private string _PeakWattage;
@@ -29,7 +29,7 @@ namespace PVIDUHF.Core
         private string _ModelNo;
 
 
-        private string _ICEDate;
+        private string _IECDate;
 
 
         private string _Im;
@@ -40,10 +40,10 @@ namespace PVIDUHF.Core
 
         private string _IVPoints;
 
-        public string ICEName
+        public string IECName
         {
-            get { return _ICEName; }
-            set { _ICEName = value; }
+            get { return _IECName; }
+            set { _IECName = value; }
         }
 
         public string SCCountry
@@ -100,10 +100,10 @@ namespace PVIDUHF.Core
             set { _Im = value; }
         }
 
-        public string ICEDate
+        public string IECDate
         {
-            get { return _ICEDate; }
-            set { _ICEDate = value; }
+            get { return _IECDate; }
+            set { _IECDate = value; }
         }
 
         public string ModelNo
